@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum RotationAxes {
+	MouseXAndY = 0,
+	MouseX = 1,
+	MouseY = 2,
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+/// <summary>
+/// Holds horse animation and saddle references; it has no behaviour of its own.
+/// </summary>
+[Serializable]
+public class e : MonoBehaviour
+{
+    public AnimationClip horsewalkanimation;
+
+    public GameObject horsesaddle;
+
+    public e()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
