@@ -141,6 +141,7 @@ public class finalenemycollision : MonoBehaviour
         Time.timeScale = 0f;
         pausebtn.SetActive(false);
         completediaglgue.SetActive(true);
+        gameUI1.missioncomplete = true;
     }
 
     public virtual void Main()
