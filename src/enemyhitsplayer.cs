@@ -73,6 +73,7 @@ float SH = Screen.height;
 	fighter.animation[deathanim.name].speed = 0.7f;
 	
 	playerdeathstop =true;
+	playerdeath = false;
 	}
 	
 	

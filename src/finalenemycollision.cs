@@ -86,6 +86,7 @@ public class finalenemycollision : MonoBehaviour
         adventurerrobber.animation[hitanim.name].layer = 8;
         adventurerrobber.animation[deathanim.name].layer = 9;
         stopdeath = true;
+        warriordeath = false;
     }
 
     public virtual void Update()

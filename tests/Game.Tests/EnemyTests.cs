@@ -1,0 +1,133 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Enemy controllers, the sword's hits on them, and the boss.</summary>
+public class EnemyTests
+{
+    // Far: idle and agent stopped; in range: walks and closes in; in reach: stops and attacks on its countdown.
+    static void Chase(string enemy, string idle, string walk, float range, string firstAttack, float secondAfter, string secondAttack)
+    {
+        GameObject e = Play.Find(enemy);
+        Vector3 start = e.transform.position;
+        Play.Hero.position = start - new Vector3(0, 0, range + 5);
+        Host.Run(0.5f);
+        Assert.True(Play.Playing(enemy, idle), string.Join(" ", e.animation.Playing) + " " + Host.Errors.FirstOrDefault());
+        Assert.True(e.GetComponent<NavMeshAgent>().isStopped);
+        Assert.Equal(start.z, e.transform.position.z, 2);
+
+        Play.Hero.position = start - new Vector3(0, 0, range - 3);
+        Host.Run(0.5f);
+        Assert.True(Play.Playing(enemy, walk));
+        Assert.True(e.transform.position.z < start.z - 1);
+        Play.Until(() => e.GetComponent<NavMeshAgent>().isStopped, 10);
+        Host.Frame();
+        Assert.True(Play.Playing(enemy, firstAttack));
+        Host.Run(secondAfter);
+        Assert.True(Play.Playing(enemy, secondAttack));
+    }
+
+    [Fact]
+    public void RobberChasesAndAttacksUntilDead()
+    {
+        Play.Level();
+        Chase("enemy1", "enemyidle", "enemywalk", 17.96f, "enemyattack1", 3.5f, "enemyattack2");
+        Play.Strike("enemy1");
+        Play.Strike("enemy1");
+        GameObject e = Play.Find("enemy1");
+        Vector3 at = e.transform.position;
+        Quaternion facing = e.transform.rotation;
+        Play.Hero.position = at + new Vector3(10, 0, -5);
+        Host.Run(2);
+        Assert.Equal(at, e.transform.position);
+        Assert.Equal(facing.eulerAngles, e.transform.rotation.eulerAngles);
+    }
+
+    [Fact]
+    public void NewAdventurerChasesAndAttacksUntilDead()
+    {
+        Play.Level();
+        Play.ClearGroupsBefore(4);
+        Chase("enemy11", "adventureidle", "adventurewalk", 22.96f, "adventureattack1", 5.5f, "adventureidle");
+        Play.Strike("enemy11");
+        Play.Strike("enemy11");
+        Assert.True(playerswordcollision11.enemy11death);
+        Vector3 at = Play.Find("enemy11").transform.position;
+        Play.Hero.position = at + new Vector3(10, 0, -5);
+        Host.Run(2);
+        Assert.Equal(at, Play.Find("enemy11").transform.position);
+    }
+
+    [Fact]
+    public void CoveredRobberChasesAndAttacksUntilDead()
+    {
+        Play.Level();
+        Play.ClearGroupsBefore(2);
+        Chase("enemy8", "enemyidle", "enemywalk", 17.96f, "enemyattack1", 3.5f, "enemyattack2");
+        for (int i = 0; i < 3; i++) Play.Strike("enemy8");
+        Assert.True(playerswordcollisioncoveredarmor.enemy8death);
+        Vector3 at = Play.Find("enemy8").transform.position;
+        Play.Hero.position = at + new Vector3(10, 0, -5);
+        Host.Run(2);
+        Assert.Equal(at, Play.Find("enemy8").transform.position);
+    }
+
+    [Fact]
+    public void SwordHitsBleedHurtAndKill()
+    {
+        Play.Level();
+        Host.Contact(Play.Find("shortSword"), Play.Find("enemy1"));
+        Assert.True(Play.Playing("enemy1", "hitanim"));
+        Host.Frame();
+        Assert.NotNull(Play.Find("blood(Clone)"));
+        Assert.Equal(1, Play.Count("shortSword sound hitsound"));
+        Assert.Equal(250, playerswordcollision1.MAX_HEALTH);
+        Play.Strike("enemy1");
+        Assert.True(Play.Playing("enemy1", "Dead"));
+        Assert.Equal(1, Play.Count("shortSword sound diesound"));
+        Assert.True(Play.Find("enemy1").GetComponent<NavMeshAgent>().isStopped);
+        Play.Strike("enemy1");
+        Assert.Equal(-250, playerswordcollision1.MAX_HEALTH);
+        Assert.Equal(2, Play.Count("shortSword sound hitsound"));
+        Assert.InRange(Play.Until(() => Play.Find("enemy1") == null, 4), 2.9f, 3.1f);
+
+        Play.ClearGroupsBefore(2);
+        Play.Strike("enemy8");
+        Play.Strike("enemy8");
+        Assert.Equal(100, playerswordcollisioncoveredarmor.MAX_HEALTH);
+        Assert.False(playerswordcollisioncoveredarmor.enemy8death);
+        Play.Strike("enemy8");
+        Assert.True(Play.Playing("enemy8", "Dead"));
+
+        Play.ClearGroupsBefore(4);
+        Play.Strike("enemy11");
+        Play.Strike("enemy11");
+        Assert.True(Play.Playing("enemy11", "die 2"));
+        Assert.InRange(Play.Until(() => Play.Find("enemy11") == null, 5), 3.9f, 4.1f);
+    }
+
+    [Fact]
+    public void BossFightsFallsAndCompletesTheMission()
+    {
+        for (int round = 0; round < 2; round++)
+        {
+            Play.Level();
+            Play.ClearGroupsBefore(7);
+            Assert.True(Play.Script<finalenemycollision>("shortSword").enabled);
+            Chase("enemy20", "warrioridle", "warriorwalk", 15.96f, "warriorattack2", 3.5f, "warrioridle");
+            for (int i = 0; i < 3; i++) Play.Strike("enemy20");
+            Assert.False(finalenemycollision.warriordeath);
+            Play.Strike("enemy20");
+            Assert.True(Play.Playing("enemy20", "AncientWarrior@death"));
+            Assert.InRange(Play.Until(() => Play.Find("enemy20") == null, 6), 4.9f, 5.1f);
+            Assert.NotNull(Play.Find("completediaglgue"));
+            Host.Frame();
+            Assert.True(gameUI1.missioncomplete);
+            Assert.Equal(2, Host.Drawn.Count(d => d.text == " "));
+            Play.Tap(" ");
+            Host.Frame();
+            Assert.Equal(0, Host.LoadedLevel);
+            Assert.NotNull(Play.Find("Menu"));
+        }
+    }
+}
