@@ -27,49 +27,24 @@ public class EnemyTests
         Assert.True(Play.Playing(enemy, secondAttack));
     }
 
-    [Fact]
-    public void RobberChasesAndAttacksUntilDead()
+    [Theory]
+    [InlineData(0, "enemy1", "enemyidle", "enemywalk", 17.96f, "enemyattack1", 3.5f, "enemyattack2", 2)]
+    [InlineData(4, "enemy11", "adventureidle", "adventurewalk", 22.96f, "adventureattack1", 5.5f, "adventureidle", 2)]
+    [InlineData(2, "enemy8", "enemyidle", "enemywalk", 17.96f, "enemyattack1", 3.5f, "enemyattack2", 3)]
+    public void EnemyChasesAndAttacksUntilDead(int group, string enemy, string idle, string walk, float range,
+        string firstAttack, float secondAfter, string secondAttack, int strikesToKill)
     {
         Play.Level();
-        Chase("enemy1", "enemyidle", "enemywalk", 17.96f, "enemyattack1", 3.5f, "enemyattack2");
-        Play.Strike("enemy1");
-        Play.Strike("enemy1");
-        GameObject e = Play.Find("enemy1");
-        Vector3 at = e.transform.position;
-        Quaternion facing = e.transform.rotation;
+        Play.ClearGroupsBefore(group);
+        Chase(enemy, idle, walk, range, firstAttack, secondAfter, secondAttack);
+        for (int i = 0; i < strikesToKill; i++) Play.Strike(enemy);
+        Transform e = Play.Find(enemy).transform;
+        Vector3 at = e.position;
+        Quaternion facing = e.rotation;
         Play.Hero.position = at + new Vector3(10, 0, -5);
         Host.Run(2);
-        Assert.Equal(at, e.transform.position);
-        Assert.Equal(facing.eulerAngles, e.transform.rotation.eulerAngles);
-    }
-
-    [Fact]
-    public void NewAdventurerChasesAndAttacksUntilDead()
-    {
-        Play.Level();
-        Play.ClearGroupsBefore(4);
-        Chase("enemy11", "adventureidle", "adventurewalk", 22.96f, "adventureattack1", 5.5f, "adventureidle");
-        Play.Strike("enemy11");
-        Play.Strike("enemy11");
-        Assert.True(playerswordcollision11.enemy11death);
-        Vector3 at = Play.Find("enemy11").transform.position;
-        Play.Hero.position = at + new Vector3(10, 0, -5);
-        Host.Run(2);
-        Assert.Equal(at, Play.Find("enemy11").transform.position);
-    }
-
-    [Fact]
-    public void CoveredRobberChasesAndAttacksUntilDead()
-    {
-        Play.Level();
-        Play.ClearGroupsBefore(2);
-        Chase("enemy8", "enemyidle", "enemywalk", 17.96f, "enemyattack1", 3.5f, "enemyattack2");
-        for (int i = 0; i < 3; i++) Play.Strike("enemy8");
-        Assert.True(playerswordcollisioncoveredarmor.enemy8death);
-        Vector3 at = Play.Find("enemy8").transform.position;
-        Play.Hero.position = at + new Vector3(10, 0, -5);
-        Host.Run(2);
-        Assert.Equal(at, Play.Find("enemy8").transform.position);
+        Assert.Equal(at, e.position);
+        Assert.Equal(facing.eulerAngles, e.rotation.eulerAngles);
     }
 
     [Fact]

@@ -41,6 +41,21 @@ public class HeroTests
         Host.Frame();
         Host.Frame();
         Assert.True(Play.Playing("ArcherPlayer", "runPlayerWithSwordLeftAnim"));
+
+        Host.Touches.Clear();
+        Play.Hold("moveJoystick", -1, -1);
+        Vector3 from = Play.Hero.position;
+        Host.Run(1);
+        Assert.True(Play.Playing("ArcherPlayer", "walkSword"));
+        Assert.InRange(Vector3.Distance(from, Play.Hero.position), 0.9f, 1.05f);
+        Assert.True(Play.Hero.position.x < from.x - 0.6f && Play.Hero.position.z < from.z - 0.6f);
+
+        Host.Touches.Clear();
+        Host.SetPlatform(RuntimePlatform.WindowsPlayer);
+        Host.Axes["Vertical"] = 1;
+        z = Play.Hero.position.z;
+        Host.Run(1);
+        Assert.InRange(Play.Hero.position.z - z, 0.9f, 1.05f);
     }
 
     [Fact]
@@ -173,6 +188,7 @@ public class HeroTests
         Host.Frame();
         Assert.Equal(0, touch.touchcount1);
         Assert.False(touch.button1attck1);
+        Assert.Equal(Play.Find("PlayerSpawn").transform.position, Play.Hero.position);
     }
 
     [Fact]
