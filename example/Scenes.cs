@@ -82,7 +82,7 @@ public static class Scenes
         if (type == typeof(AnimationClip)) return new AnimationClip { name = name };
         if (type == typeof(AudioClip)) return new AudioClip { name = name };
         if (type == typeof(Texture)) return new Texture { name = name };
-        if (type == typeof(GUISkin)) return new GUISkin { name = name, customStyles = Enumerable.Range(0, 8).Select(i => new GUIStyle { name = "style" + i }).ToArray() };
+        if (type == typeof(GUISkin)) return new GUISkin { name = name, customStyles = Enumerable.Range(0, 8).Select(i => new GUIStyle()).ToArray() };
         return null;
     }
 

@@ -7,15 +7,15 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum WrapMode { Once = 1, Loop = 2, Default = 0 }
+    public enum WrapMode { Loop = 2 }
     public enum Space { World = 0, Self = 1 }
     public enum RuntimePlatform { WindowsPlayer = 2, Android = 11 }
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
+        FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
         FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezeAll = 126
     }
 

@@ -54,13 +54,9 @@ namespace UnityEngine
     public class Texture : Object
     {
         public int width = 64;
-        public int height = 64;
     }
 
-    public class GUIStyle
-    {
-        public string name = "";
-    }
+    public class GUIStyle { }
 
     public class GUISkin : Object
     {
@@ -73,7 +69,6 @@ namespace UnityEngine
         public string kind;
         public Rect rect;
         public string text;
-        public override string ToString() { return kind + " " + rect + " \"" + text + "\""; }
     }
 
     public static class GUI
