@@ -102,7 +102,7 @@ public static class Scenes
         GameObject menuButtons = Make("MenuButtons");
         GameObject help = Make("HelpDiaglogue");
         GameObject quit = Make("quitdialogue");
-        menu m = Add<menu>(root, "helpdiaglogue", help, "menubuttons", menuButtons, "quittexdialgue", quit,
+        Add<menu>(root, "helpdiaglogue", help, "menubuttons", menuButtons, "quittexdialgue", quit,
             "backbutton", Button("backbutton", null, () => FindMenu().backbuttondia()),
             "musicon", Button("soundonbtn", null, () => FindMenu().soundoffdia()),
             "musicoff", Button("soundoffbtn", null, () => FindMenu().soundondia()),
@@ -191,7 +191,7 @@ public static class Scenes
             e.AddComponent<BoxCollider>();
             e.AddComponent<NavMeshAgent>();
             Make("blade", e, 0, 1, 0.8f, "sword").AddComponent<BoxCollider>();
-            if (controller != null) Wire(e.AddComponent(controller), "robber", e, "adventurerobber", e, "ancientwarrior", e,
+            Wire(e.AddComponent(controller), "robber", e, "adventurerobber", e, "ancientwarrior", e,
                 "player", archer, "enemy", e, "warrior", e, "mainplayer", archer);
             Hits(swordScript, e, swordScript == typeof(finalenemycollision) ? "AncientWarrior@death" : controller.Name.StartsWith("adventurer") ? "die 2" : "Dead");
         }

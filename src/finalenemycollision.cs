@@ -76,7 +76,7 @@ public class finalenemycollision : MonoBehaviour
         pausebtn.SetActive(true);
         completediaglgue.SetActive(false);
         clockFGMaxWidth = clockFG.width;
-        // Statics outlive a scene reload, so health and the death latch are reset here.
+        // Statics outlive a scene reload, so health, the death flag and the death latch are reset here.
         MAX_HEALTH = 500;
         currentHealth = 102f;
         btnHealthWidth = (int)(SH * 0.332f);
