@@ -76,7 +76,7 @@ namespace UnityEngine
 
         private static float Degrees(double radians)
         {
-            double d = radians * 180 / Math.PI % 360;
+            double d = radians * 180 / Math.PI % 360 + 0.0;
             if (d < 0) d += 360;
             return d >= 359.9999 ? 0 : (float)d;
         }
