@@ -5,8 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// The start: loads the menu, presses a few of its buttons, loads the level as the play button
-/// does, plays a short stretch and prints what the screen drew, which clips play and where the
-/// hero and the nearest enemies stand.
+/// does, plays it through the boss, goes back to the menu, turns the sound off and plays again,
+/// and prints what the screen drew, which clips play and where the hero and the nearest enemies stand.
 /// </summary>
 public static class Program
 {
@@ -19,8 +19,6 @@ public static class Program
         Show("menu");
         Step("help", () => Scenes.Press("helpbtn"));
         Step("back", () => Scenes.Press("backbutton"));
-        Step("sound off", () => Scenes.Press("soundonbtn"));
-        Step("sound on", () => Scenes.Press("soundoffbtn"));
         Step("share", () => Scenes.Press("sharebtn"));
         Step("menu hero, 5 s later", () => Host.Run(5));
         Step("play", () => Scenes.Press("playbtn"));
@@ -43,6 +41,22 @@ public static class Program
         Step("auto-walk, 8 s later", () => Host.Run(8));
         Step("pause", () => Scenes.Press("pausebtn"));
         Step("resume", () => Scenes.Press("resumebtn"));
+        Step("the other groups struck down, each checkpoint's Ok tapped, the boss last", () =>
+        {
+            foreach (int n in new[] { 2, 3, 4, 5, 6, 8, 7, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20 }) // in their groups' order
+            {
+                while (GameObject.Find("enemy" + n) == null) Host.Frame();
+                for (GameObject e = GameObject.Find("enemy" + n); e.activeInHierarchy; Host.Run(0.5f)) Host.Contact(GameObject.Find("shortSword"), e);
+                Host.Frame();
+                Host.Tap(" Ok ");
+            }
+        });
+        Step("mission-complete menu button", () => { Host.Tap(" "); Host.Frame(); });
+        Step("menu hero, 5 s later", () => Host.Run(5));
+        Step("sound off", () => Scenes.Press("soundonbtn"));
+        Step("play again, 4 s later", () => { Scenes.Press("playbtn"); Host.Run(4); });
+        Step("back to the menu", () => Application.LoadLevel(0));
+        Step("sound on", () => Scenes.Press("soundoffbtn"));
     }
 
     static void Step(string title, Action act)

@@ -286,7 +286,7 @@ public class enemys : MonoBehaviour
             // A group counts as defeated once no BoxCollider is left anywhere under it while it is
             // active. An inactive group with no colliders is not treated as cleared, so it has to
             // be switched on first, either by the previous clear or by setEnemyStatus.
-            if (enemyCollection[EnemyCollectionActive].GetComponentsInChildren<BoxCollider>().Length == 0 && enemyCollection[EnemyCollectionActive].activeSelf)
+            if (EnemyCollectionActive < enemyCollection.Length && enemyCollection[EnemyCollectionActive].GetComponentsInChildren<BoxCollider>().Length == 0 && enemyCollection[EnemyCollectionActive].activeSelf)
             {
                 // Destroy must run before the index moves on, because the sword setup above finds
                 // the current group by looking for the first array entry that still exists.
@@ -295,10 +295,9 @@ public class enemys : MonoBehaviour
                 // After this increment, the message chain below compares against the new value.
                 // Clearing group 0 sets this to 1, which shows message 1 for checkpoint 1.
                 EnemyCollectionActive++;
-                // This assumes a next group exists in the array. The group after the cleared one
-                // is switched on in the same frame, so its colliders are checked from the next
-                // frame onward.
-                enemyCollection[EnemyCollectionActive].SetActive(true);
+                // The group after the cleared one, if any, is switched on in the same frame, so its
+                // colliders are checked from the next frame onward.
+                if (EnemyCollectionActive < enemyCollection.Length) enemyCollection[EnemyCollectionActive].SetActive(true);
             }
 
           // Each checkpoint runs only while its pointN flag is still true. The flag is set to

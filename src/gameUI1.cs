@@ -101,9 +101,8 @@ public class gameUI1 : MonoBehaviour
         // Called each frame, so the banner shown in gamepaused is hidden again on the very next
         // Update.
         AdsManager.HideBanner();
-        // A missing "sound" key reads as 0, so sound stays muted until the key is set to a
-        // non-zero value.
-        if (PlayerPrefs.GetInt("sound") == 0)
+        // A missing "sound" key reads as 1, so sound is on until the menu turns it off.
+        if (PlayerPrefs.GetInt("sound", 1) == 0)
         {
             AudioListener.volume = 0f;
         }

@@ -35,9 +35,10 @@ public class menu : MonoBehaviour {
 		
 		AdsManager.ShowLeadboltInterstial();
 		
-		// temp starts at 1 on every load, so the saved "sound" preference is not read back here
-		// and sound always begins on.
-		temp=1;
+		// temp starts from the saved "sound" preference (on when never saved); the level scene
+		// may have left timeScale at 0, so it is set back here as the level's Starts do.
+		temp=PlayerPrefs.GetInt("sound", 1);
+		Time.timeScale = 1;
 	}
 	
 	// Update is called once per frame

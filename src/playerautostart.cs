@@ -11,11 +11,11 @@ public class playerautostart : MonoBehaviour {
 	public float speed = 4;
 
 	/// <summary>
-	/// Static, so camerzooming can read it; Start resets it.
+	/// Static, so camerzooming can read it; Awake resets it on each level load, even while disabled.
 	/// </summary>
 	public static int patrolPointIndex;
 
-	void Start () {
+	void Awake () {
 		patrolPointIndex = 0;
 	}
 

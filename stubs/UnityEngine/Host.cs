@@ -120,6 +120,8 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             List<MonoBehaviour> scripts = scene.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour m in scripts)
+                if (!m.awoken && !m.destroyed && m.owner.activeInHierarchy) { m.awoken = true; m.Send("Awake"); }
+            foreach (MonoBehaviour m in scripts)
                 if (m.Runs && !m.started) { m.started = true; m.Send("Start"); }
             foreach (MonoBehaviour m in scripts)
                 if (m.Runs && m.started) m.Send("Update");

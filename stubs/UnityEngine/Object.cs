@@ -159,7 +159,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
+        internal bool started, awoken;
         internal List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
 
         public void Invoke(string methodName, float time) { invokes.Add(new KeyValuePair<string, float>(methodName, Time.time + time)); }
@@ -170,7 +170,7 @@ namespace UnityEngine
         {
             MonoBehaviour copy = (MonoBehaviour)base.Clone();
             copy.invokes = new List<KeyValuePair<string, float>>();
-            copy.started = false;
+            copy.started = copy.awoken = false;
             return copy;
         }
 

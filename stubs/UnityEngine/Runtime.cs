@@ -29,7 +29,7 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         public static void SetInt(string key, int value) { ints[key] = value; }
-        public static int GetInt(string key) { int value; return ints.TryGetValue(key, out value) ? value : 0; }
+        public static int GetInt(string key, int defaultValue = 0) { int value; return ints.TryGetValue(key, out value) ? value : defaultValue; }
         public static void Save() { }
     }
 

@@ -56,6 +56,12 @@ public class CheckpointTests
         Assert.False(walk.enabled);
         Assert.Equal(Play.Find("patrolpoint0").transform.position, Play.Hero.position);
         Assert.InRange(Camera.main.fieldOfView, 50, fov - 1);
+
+        Application.LoadLevel(0);
+        Host.Frame();
+        Assert.True(Scenes.Press("playbtn"));
+        Host.Run(4);
+        Assert.Equal(60, Camera.main.fieldOfView, 3);
     }
 
     [Fact]

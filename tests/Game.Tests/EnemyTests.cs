@@ -99,10 +99,15 @@ public class EnemyTests
             Host.Frame();
             Assert.True(gameUI1.missioncomplete);
             Assert.Equal(2, Host.Drawn.Count(d => d.text == " "));
+            Assert.Empty(Host.Errors);
             Play.Tap(" ");
             Host.Frame();
             Assert.Equal(0, Host.LoadedLevel);
             Assert.NotNull(Play.Find("Menu"));
+            Host.Run(2);
+            Assert.True(Play.Playing("MenuHero", "strike1"));
+            Host.Run(3);
+            Assert.True(Play.Playing("MenuHero", "strike2"));
         }
     }
 }

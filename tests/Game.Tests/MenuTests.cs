@@ -33,6 +33,12 @@ public class MenuTests
     public void SoundOffAndOnSwapButtonsSaveTheChoiceAndReachTheLevel()
     {
         Play.Menu();
+        Assert.True(Scenes.Press("playbtn"));
+        Host.Frame();
+        Assert.Equal(1, Host.LoadedLevel);
+        Assert.Equal(1, AudioListener.volume);
+
+        Play.Menu();
         AudioSource music = Play.Find("Menu").GetComponent<AudioSource>();
         Assert.True(music.isPlaying);
         Assert.True(Scenes.Press("soundonbtn"));
@@ -54,9 +60,14 @@ public class MenuTests
         Host.Frame();
         Assert.Equal(1, Host.LoadedLevel);
         Assert.Equal(0, AudioListener.volume);
-        PlayerPrefs.SetInt("sound", 1);
+        Application.LoadLevel(0);
+        Host.Frame();
+        Assert.Null(Play.Find("soundonbtn"));
+        Assert.Equal(0, AudioListener.volume);
+        Assert.True(Scenes.Press("soundoffbtn"));
         Host.Frame();
         Assert.Equal(1, AudioListener.volume);
+        Assert.NotNull(Play.Find("soundonbtn"));
     }
 
     [Fact]
