@@ -71,7 +71,7 @@ public class CustomCamera1 : MonoBehaviour
         float currentRotationAngle = transform.eulerAngles.y;
         float currentHeight = transform.position.y;
         // Damp the rotation around the y-axis
-        currentRotationAngle = Mathf.Lerp(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+        currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
         // Damp the height
         currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
         // Convert the angle into a rotation

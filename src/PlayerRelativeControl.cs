@@ -453,9 +453,7 @@ public class PlayerRelativeControl : MonoBehaviour{
 					}
 						else  if(myTimer>0)
 						{
-							// Walking backwards uses forwardSpeed; only running backwards uses
-							// backwardSpeed.
-							direction = direction *forwardSpeed*1;
+							direction = direction *backwardSpeed*1;
 							if(!FireButton.enableHorse)
 							{
 								//Player walk backward
@@ -476,7 +474,7 @@ public class PlayerRelativeControl : MonoBehaviour{
 			{
 				// Positive x calls RunLeft, which plays the Right clips; negative x calls
 				// RunRight, which plays the Left clips.
-				if(moveJoystick.position.x>0 || (Input.GetAxis("Horizontal")!=0))
+				if(moveJoystick.position.x>0 || (Input.GetAxis("Horizontal")>0))
 				{
 					if(!FireButton.enableHorse)
 					{
@@ -612,18 +610,18 @@ public class PlayerRelativeControl : MonoBehaviour{
 
 
 // Each flag stays true until its 3 s Invoke clears it, so the attack clip is re-issued every frame
-// until then and each frame queues another clear.
+// until then; only one clear is queued at a time.
 if(button1attck1)
 		{
 		GameObject.Find("ArcherPlayer").animation.CrossFade(archerattck1.name, 0.5f, PlayMode.StopAll);
-			Invoke("attck1boolfalse",3f);
+			if(!IsInvoking("attck1boolfalse")) Invoke("attck1boolfalse",3f);
 			
 		}
 
      if(button1attck2)
 		{
 		GameObject.Find("ArcherPlayer").animation.CrossFade(archerattck2.name, 0.5f, PlayMode.StopAll);
-			Invoke("attck2boolfalse",3f);
+			if(!IsInvoking("attck2boolfalse")) Invoke("attck2boolfalse",3f);
 			
 		}
 	}

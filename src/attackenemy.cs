@@ -35,7 +35,7 @@ public GUISkin guiSkin ;
 		if (enemyhitsplayer.MAX_HEALTH > 0 && !player.animation.IsPlaying("die2") && !player.animation.IsPlaying("walkSword")){
 		// A touch inside rectattck1 only raises a flag; OnGUI consumes it and picks the attack.
 		for ( int i=0; i<Input.touchCount; i++)
-		if (rectattck1.Contains(Input.GetTouch(i).position)&& Input.touchCount >0)
+		if (rectattck1.Contains(Input.GetTouch(i).position)&& Input.GetTouch(i).phase == TouchPhase.Began)
 		rectone = false;	
 		}
 
@@ -44,13 +44,13 @@ if (button1attck1){
 
 				GameObject.Find("ArcherPlayer").animation.CrossFade(playerattck1.name, 0.5f , PlayMode.StopAll);
 				// Three seconds later the attack flag is cleared and the stance clip plays.
-				Invoke("attck1boolfalse",3);
+				if (!IsInvoking("attck1boolfalse")) Invoke("attck1boolfalse",3);
 				}
 
 		if (button1attck2){
  
 				GameObject.Find("ArcherPlayer").animation.CrossFade(playerattck2.name, 0.5f , PlayMode.StopAll);
-				Invoke("attck2boolfalse",3);
+				if (!IsInvoking("attck2boolfalse")) Invoke("attck2boolfalse",3);
 				}
 		
 

@@ -98,8 +98,8 @@ public class gameUI1 : MonoBehaviour
 
     public virtual void Update()
     {
-        // Called each frame, so the banner shown in gamepaused is hidden again on the very next
-        // Update.
+        // While paused, the banner and the mute that gamepaused set stay until resumegame.
+        if (IsPause) return;
         AdsManager.HideBanner();
         // A missing "sound" key reads as 1, so sound is on until the menu turns it off.
         if (PlayerPrefs.GetInt("sound", 1) == 0)
@@ -201,7 +201,7 @@ public class gameUI1 : MonoBehaviour
         {
             // This popup freezes time, and only its Ok restores timeScale to 1.
             Time.timeScale = 0f;
-            GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "Roger!!! /n check point one clear  ", guiSkin.customStyles[0]);
+            GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "Roger!!! \n check point one clear  ", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))
             {
                 checkpointclearpopup = false;
@@ -219,6 +219,7 @@ public class gameUI1 : MonoBehaviour
 
     public virtual void gamepaused()
     {
+        IsPause = true;
         AdsManager.ShowHeyzapInterstitial();
         AdsManager.ShowBanner();
         AudioListener.volume = 0f;
@@ -230,7 +231,8 @@ public class gameUI1 : MonoBehaviour
 
     public virtual void resumegame()
     {
-        Time.timeScale = 0f;
+        IsPause = false;
+        Time.timeScale = 1f;
         pausedgame.SetActive(false);
         resumebtn.SetActive(false);
         menubtn.SetActive(false);

@@ -17,6 +17,7 @@ namespace UnityEngine
         public static readonly Dictionary<string, float> Axes = new Dictionary<string, float>();
         /// <summary>Touches held on the screen, in touch coordinates (origin bottom left).</summary>
         public static readonly List<Vector2> Touches = new List<Vector2>();
+        internal static readonly List<Vector2> touchesBefore = new List<Vector2>();
         /// <summary>What the last frame's OnGUI calls drew, in order.</summary>
         public static readonly List<Drawn> Drawn = new List<Drawn>();
         /// <summary>Everything printed: print(), sounds, plug-in requests, errors.</summary>
@@ -57,6 +58,7 @@ namespace UnityEngine
             PlayerPrefs.ints.Clear();
             Axes.Clear();
             Touches.Clear();
+            touchesBefore.Clear();
             keysDown.Clear();
             click = null;
             Log.Clear();
@@ -143,6 +145,8 @@ namespace UnityEngine
                 if (m.Runs && m.started) m.Send("OnGUI");
             click = null;
             keysDown.Clear();
+            touchesBefore.Clear();
+            touchesBefore.AddRange(Touches);
             foreach (Object o in destroyQueue.ToList())
                 if (o is GameObject go) go.MarkDestroyed();
                 else o.destroyed = true;

@@ -149,6 +149,8 @@ namespace UnityEngine
         public static float Abs(float f) { return Math.Abs(f); }
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
+        /// <summary>As Lerp, over the shorter way round the circle: 350 to 10 passes 0.</summary>
+        public static float LerpAngle(float a, float b, float t) { return a + (((b - a) % 360 + 540) % 360 - 180) * Clamp(t, 0, 1); }
 
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {

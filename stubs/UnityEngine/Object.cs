@@ -163,6 +163,7 @@ namespace UnityEngine
         internal List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
 
         public void Invoke(string methodName, float time) { invokes.Add(new KeyValuePair<string, float>(methodName, Time.time + time)); }
+        public bool IsInvoking(string methodName) { return invokes.Exists(i => i.Key == methodName); }
 
         public static void print(object message) { Host.Print(message == null ? "Null" : message.ToString()); }
 

@@ -38,9 +38,13 @@ namespace UnityEngine
         public static float volume = 1;
     }
 
+    public enum TouchPhase { Began, Stationary }
+
+    /// <summary>A touch has begun in the first frame that its position is held; it is stationary after that.</summary>
     public struct Touch
     {
         public Vector2 position { get; internal set; }
+        public TouchPhase phase { get; internal set; }
     }
 
     public static class Input
@@ -48,7 +52,11 @@ namespace UnityEngine
         public static float GetAxis(string axisName) { float v; return Host.Axes.TryGetValue(axisName, out v) ? v : 0; }
         public static bool GetKeyDown(KeyCode key) { return Host.keysDown.Contains(key); }
         public static int touchCount { get { return Host.Touches.Count; } }
-        public static Touch GetTouch(int index) { return new Touch { position = Host.Touches[index] }; }
+        public static Touch GetTouch(int index)
+        {
+            Vector2 p = Host.Touches[index];
+            return new Touch { position = p, phase = Host.touchesBefore.Contains(p) ? TouchPhase.Stationary : TouchPhase.Began };
+        }
     }
 
     public class Texture : Object

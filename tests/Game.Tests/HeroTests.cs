@@ -56,6 +56,11 @@ public class HeroTests
         z = Play.Hero.position.z;
         Host.Run(1);
         Assert.InRange(Play.Hero.position.z - z, 0.9f, 1.05f);
+        Host.Axes["Vertical"] = 0;
+        Host.Axes["Horizontal"] = -1;
+        Host.Frame();
+        Host.Frame();
+        Assert.True(Play.Playing("ArcherPlayer", "runPlayerWithSwordLeftAnim"));
     }
 
     [Fact]
@@ -173,6 +178,11 @@ public class HeroTests
         Host.Frame();
         Assert.Equal(0, Play.Script<PlayerRelativeControl>("Third Person Control").touchcount1);
         Assert.InRange(Play.Until(() => Play.Playing("ArcherPlayer", "archerstanceanim"), 4), 2.8f, 3.1f);
+        // A new attack after the stance is not cut short by clears left over from the last one.
+        Host.Run(0.5f);
+        Play.Tap("Attck1");
+        Host.Frame();
+        Assert.True(Play.Playing("ArcherPlayer", "archerattck1"));
 
         Play.Level();
         attackenemy touch = Play.Script<attackenemy>("Player");
@@ -189,6 +199,19 @@ public class HeroTests
         Assert.Equal(0, touch.touchcount1);
         Assert.False(touch.button1attck1);
         Assert.Equal(Play.Find("PlayerSpawn").transform.position, Play.Hero.position);
+        // A touch held on the button is one press; after the stance the next press plays attack 2.
+        Host.Touches.Clear();
+        Host.Frame();
+        Host.Touches.Add(new Vector2(Screen.width * 0.85f, Screen.height * 0.15f));
+        Host.Run(0.5f);
+        Assert.Equal(1, touch.touchcount1);
+        Host.Touches.Clear();
+        Play.Until(() => Play.Playing("ArcherPlayer", "archerstanceanim"), 4);
+        Host.Run(0.5f);
+        Host.Touches.Add(new Vector2(Screen.width * 0.85f, Screen.height * 0.15f));
+        Host.Frame();
+        Host.Frame();
+        Assert.True(Play.Playing("ArcherPlayer", "archerattck2"));
     }
 
     [Fact]

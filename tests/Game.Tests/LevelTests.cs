@@ -81,13 +81,19 @@ public class LevelTests
             Transform pivot = Play.Find("GO").transform;
             Assert.InRange(pivot.eulerAngles.y, 209, 212);
             Host.Run(20);
-            Assert.InRange(cam.eulerAngles.y, pivot.eulerAngles.y - 10, pivot.eulerAngles.y);
+            Assert.InRange(cam.eulerAngles.y, pivot.eulerAngles.y - 1, pivot.eulerAngles.y + 1);
         }
         finally
         {
             CustomCamera1.SecondaryView = false;
             CustomCamera1.ZoomIn = false;
         }
+
+        // Turning left past yaw 0, the camera takes the short way round and stays behind.
+        Play.Level();
+        Play.Hold("rotateJoystick", -0.8f, 0);
+        Host.Run(1);
+        Assert.InRange(Camera.main.transform.eulerAngles.y, 300, 360);
     }
 
     [Fact]
@@ -100,6 +106,7 @@ public class LevelTests
         Assert.Contains("ads: ShowHeyzapInterstitial", Host.Log);
         Assert.Contains("ads: ShowBanner", Host.Log);
         Assert.True(Scenes.Press("resumebtn"));
+        Assert.Equal(1, Time.timeScale);
         foreach (string hidden in new[] { "pausedgame", "resumebtn", "menubtn", "restartbtn" }) Assert.Null(Play.Find(hidden));
     }
 
