@@ -186,15 +186,16 @@ public class HeroTests
 
         Play.Level();
         attackenemy touch = Play.Script<attackenemy>("Player");
+        Vector2 button = new Vector2(Screen.width * 0.85f, Screen.height * 0.15f);
         foreach (string clip in new[] { "archerattck1", "archerattck2" })
         {
-            Host.Touches.Add(new Vector2(Screen.width * 0.85f, Screen.height * 0.15f));
+            Host.Touches.Add(button);
             Host.Frame();
             Host.Touches.Clear();
             Host.Frame();
             Assert.True(Play.Playing("ArcherPlayer", clip));
         }
-        Host.Touches.Add(new Vector2(Screen.width * 0.85f, Screen.height * 0.15f));
+        Host.Touches.Add(button);
         Host.Frame();
         Assert.Equal(0, touch.touchcount1);
         Assert.False(touch.button1attck1);
@@ -202,13 +203,13 @@ public class HeroTests
         // A touch held on the button is one press; after the stance the next press plays attack 2.
         Host.Touches.Clear();
         Host.Frame();
-        Host.Touches.Add(new Vector2(Screen.width * 0.85f, Screen.height * 0.15f));
+        Host.Touches.Add(button);
         Host.Run(0.5f);
         Assert.Equal(1, touch.touchcount1);
         Host.Touches.Clear();
         Play.Until(() => Play.Playing("ArcherPlayer", "archerstanceanim"), 4);
         Host.Run(0.5f);
-        Host.Touches.Add(new Vector2(Screen.width * 0.85f, Screen.height * 0.15f));
+        Host.Touches.Add(button);
         Host.Frame();
         Host.Frame();
         Assert.True(Play.Playing("ArcherPlayer", "archerattck2"));
