@@ -10,19 +10,11 @@ public class e : MonoBehaviour
 
     public GameObject horsesaddle;
 
-    public e()
-    {
-    }
-
     public virtual void Start()
     {
     }
 
     public virtual void Update()
-    {
-    }
-
-    public virtual void Main()
     {
     }
 }

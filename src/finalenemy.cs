@@ -54,14 +54,6 @@ public class finalenemy : MonoBehaviour
 
     private int fraction;
 
-    public finalenemy()
-    {
-    }
-
-    static finalenemy()
-    {
-    }
-
     public virtual void Start()
     {
         minutes = 0;
@@ -145,9 +137,5 @@ public class finalenemy : MonoBehaviour
                 }
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

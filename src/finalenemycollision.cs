@@ -19,7 +19,7 @@ public class finalenemycollision : MonoBehaviour
 
     public GameObject bloodeffect;
 
-    private int INITIAL_HEALTH;
+    private int INITIAL_HEALTH = 500;
 
     public Texture clockBG;
 
@@ -37,9 +37,9 @@ public class finalenemycollision : MonoBehaviour
 
     private int btnHealthHeight;
 
-    private float SW;
+    private float SW = Screen.width;
 
-    private float SH;
+    private float SH = Screen.height;
 
     [NonSerialized]
     public static bool warriordeath;
@@ -63,13 +63,6 @@ public class finalenemycollision : MonoBehaviour
 
     [NonSerialized]
     public static bool stopdeath = true;
-
-    public finalenemycollision()
-    {
-        INITIAL_HEALTH = 500;
-        SW = Screen.width;
-        SH = Screen.height;
-    }
 
     public virtual void Start()
     {
@@ -143,9 +136,5 @@ public class finalenemycollision : MonoBehaviour
         pausebtn.SetActive(false);
         completediaglgue.SetActive(true);
         gameUI1.missioncomplete = true;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -65,10 +65,6 @@ public class gameUI1 : MonoBehaviour
 
     public GameObject restartbtn;
 
-    static gameUI1()
-    {
-    }
-
     /// <summary>
     /// Resets every static flag and timeScale because these statics carry over from an earlier
     /// scene load.
@@ -263,9 +259,5 @@ public class gameUI1 : MonoBehaviour
             Application.LoadLevel(0);
             AudioListener.volume = 1f;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

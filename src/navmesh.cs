@@ -56,14 +56,6 @@ public class navmesh : MonoBehaviour
 
     private int fraction;
 
-    public navmesh()
-    {
-    }
-
-    static navmesh()
-    {
-    }
-
     public virtual void Start()
     {
         minutes = 0;
@@ -146,9 +138,5 @@ public class navmesh : MonoBehaviour
                 }
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }
