@@ -9,12 +9,10 @@ public class PlayerHealthBox : MonoBehaviour {
 
 	void OnCollisionEnter ( Collision collision) {
 
-        float add = 499.99f;
         if (collision.gameObject.tag == "Player"){
 			gameObject.SetActive(false);
-			// Sets health to 499, since the cast truncates 499.99. Because the box deactivates, it
-			// works only once.
-			enemyhitsplayer.MAX_HEALTH = (int)add;
+			// Because the box deactivates, it works only once.
+			enemyhitsplayer.MAX_HEALTH = 499;
 		}
 	}
 }

@@ -491,7 +491,7 @@ public class PlayerRelativeControl : MonoBehaviour{
 					{
 						RunRight();
 
-					print(new Vector3(transform.position.x,transform.position.y,transform.position.z));
+					print(transform.position);
 				
 					}
 						
@@ -837,11 +837,6 @@ if(button1attck1)
 		
 		
 		textTime = String.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-		
-		float x=collide.transform.position.x;
-		float y=collide.transform.position.y;
-		Vector3 vect=collide.transform.position;
-		Vector3 vectbullet =new Vector3(x,y,vect.z);
 		
 		if (GUI.Button (new Rect (Screen.width*0.8f, Screen.height*0.8f, Screen.width*0.08f, Screen.height*0.08f), "Attck1" )) 
 		{

@@ -48,7 +48,7 @@ float SH = Screen.height;
 	
 	// The body gets a kinematic-like setup: huge mass, no gravity and all motion frozen, so sword
 	// collisions register hits without knocking the player around.
-	Rigidbody myrigid = (Rigidbody)myplayer.AddComponent(typeof(Rigidbody));
+	myplayer.AddComponent<Rigidbody>();
 	rigidbody.mass = 1000;
 	rigidbody.useGravity =false;
 	rigidbody.freezeRotation = true;

@@ -118,7 +118,7 @@ public class gameUI1 : MonoBehaviour
         // Player rotation is turned off while the message shows and is not turned back on here.
         if (enemys.showLevelClearMessage1 && !checkpointcleared1)
         {
-            ((rotationlimit)GameObject.Find("Player").GetComponent(typeof(rotationlimit))).enabled = false;
+            GameObject.Find("Player").GetComponent<rotationlimit>().enabled = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.95f, Screen.height * 0.5f), checkpointbg);
             GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.3f, Screen.height * 0.45f, Screen.height * 0.16f), "        Good \nProceed Further....!!!!", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.48f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))
@@ -129,7 +129,7 @@ public class gameUI1 : MonoBehaviour
 
         if (enemys.showLevelClearMessage2 && !checkpointcleared2)
         {
-            ((rotationlimit)GameObject.Find("Player").GetComponent(typeof(rotationlimit))).enabled = false;
+            GameObject.Find("Player").GetComponent<rotationlimit>().enabled = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.95f, Screen.height * 0.5f), checkpointbg);
             GUI.Label(new Rect(Screen.width * 0.38f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "        Excellent \n  Move Next....!!!!", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.48f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))
@@ -140,7 +140,7 @@ public class gameUI1 : MonoBehaviour
 
         if (enemys.showLevelClearMessage3 && !checkpointcleared3)
         {
-            ((rotationlimit)GameObject.Find("Player").GetComponent(typeof(rotationlimit))).enabled = false;
+            GameObject.Find("Player").GetComponent<rotationlimit>().enabled = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.95f, Screen.height * 0.5f), checkpointbg);
             GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "        Going Good \n  Forge Ahead....!!!!", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.48f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))
@@ -151,7 +151,7 @@ public class gameUI1 : MonoBehaviour
 
         if (enemys.showLevelClearMessage4 && !checkpointcleared4)
         {
-            ((rotationlimit)GameObject.Find("Player").GetComponent(typeof(rotationlimit))).enabled = false;
+            GameObject.Find("Player").GetComponent<rotationlimit>().enabled = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.95f, Screen.height * 0.5f), checkpointbg);
             GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "        Great  \n  Go Forth....!!!!", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.48f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))
@@ -162,7 +162,7 @@ public class gameUI1 : MonoBehaviour
 
         if (enemys.showLevelClearMessage5 && !checkpointcleared5)
         {
-            ((rotationlimit)GameObject.Find("Player").GetComponent(typeof(rotationlimit))).enabled = false;
+            GameObject.Find("Player").GetComponent<rotationlimit>().enabled = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.95f, Screen.height * 0.5f), checkpointbg);
             GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "        You are really good fighter \n             Carefull Further....!!!!", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.48f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))
@@ -173,7 +173,7 @@ public class gameUI1 : MonoBehaviour
 
         if (enemys.showLevelClearMessage6 && !checkpointcleared6)
         {
-            ((rotationlimit)GameObject.Find("Player").GetComponent(typeof(rotationlimit))).enabled = false;
+            GameObject.Find("Player").GetComponent<rotationlimit>().enabled = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.95f, Screen.height * 0.5f), checkpointbg);
             GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "        Excellent \n  Continue On....!!!!", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.48f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))
@@ -184,7 +184,7 @@ public class gameUI1 : MonoBehaviour
 
         if (enemys.showLevelClearMessage7 && !checkpointcleared7)
         {
-            ((rotationlimit)GameObject.Find("Player").GetComponent(typeof(rotationlimit))).enabled = false;
+            GameObject.Find("Player").GetComponent<rotationlimit>().enabled = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.95f, Screen.height * 0.5f), checkpointbg);
             GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.16f), "        Roger \n  You are king....!!!!", guiSkin.customStyles[0]);
             if (GUI.Button(new Rect(Screen.width * 0.48f, Screen.height * 0.48f, Screen.height * 0.2f, Screen.height * 0.16f), " Ok ", guiSkin.customStyles[0]))

@@ -42,7 +42,7 @@ public class playerswordcollision1 : MonoBehaviour
 	{
 		         // Physics setup for the sword so its collider produces OnCollisionEnter contacts
 		         // with the enemy.
-		         Rigidbody rb = (Rigidbody)sword.AddComponent (typeof (Rigidbody));
+		         sword.AddComponent<Rigidbody>();
                 rigidbody.mass = 1000;
                 rigidbody.useGravity=false;
                 rigidbody.freezeRotation=true;
