@@ -95,11 +95,11 @@ public class finalenemy : MonoBehaviour
                 ancientwarrior.animation.Play(warrioridle.name, PlayMode.StopAll);
                 My_NMA.Stop();
             }
-            else if (!(PlayerDistance > 15.959694f) && !(PlayerDistance <= 2.680434f))
+            else if (PlayerDistance <= 15.959694f && PlayerDistance > 2.680434f)
             {
                 ancientwarrior.animation.Play(warriorwalk.name, PlayMode.StopAll);
             }
-            else if (!(PlayerDistance > 2.680434f))
+            else if (PlayerDistance <= 2.680434f)
             {
                 My_NMA.Stop();
                 if (finalenemycollision.MAX_HEALTH >= 0 && !animation.IsPlaying("AncientWarrior@death") && !finalenemycollision.warriordeath)
@@ -110,27 +110,27 @@ public class finalenemy : MonoBehaviour
                     myTimer -= Time.deltaTime;
                     // Between 1 and 0 no branch matches, so the last crossfade keeps playing until
                     // the timer goes negative.
-                    if (!(myTimer >= 15f) && !(myTimer <= 12f))
+                    if (myTimer < 15f && myTimer > 12f)
                     {
                         ancientwarrior.animation.CrossFade(warriorattack2.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 12f) && !(myTimer <= 9f))
+                    else if (myTimer < 12f && myTimer > 9f)
                     {
                         ancientwarrior.animation.CrossFade(warrioridle.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 9f) && !(myTimer <= 7f))
+                    else if (myTimer < 9f && myTimer > 7f)
                     {
                         ancientwarrior.animation.CrossFade(warriorattack1.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 7f) && !(myTimer <= 4f))
+                    else if (myTimer < 7f && myTimer > 4f)
                     {
                         ancientwarrior.animation.CrossFade(warriorattack2.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 4f) && !(myTimer <= 1f))
+                    else if (myTimer < 4f && myTimer > 1f)
                     {
                         ancientwarrior.animation.CrossFade(warriorattack3.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 0f))
+                    else if (myTimer < 0f)
                     {
                         ancientwarrior.animation.CrossFade(warriorattack4.name, 1.5f, PlayMode.StopAll);
                     }

@@ -103,11 +103,11 @@ public class navmesh : MonoBehaviour
                 robber.animation.Play(enemyidle.name, PlayMode.StopAll);
                 My_NMA.Stop();
             }
-            else if (!(PlayerDistance > 17.959694f) && !(PlayerDistance <= 2.210434f) && !playerswordcollision1.enemydeath)
+            else if (PlayerDistance <= 17.959694f && PlayerDistance > 2.210434f && !playerswordcollision1.enemydeath)
             {
                 robber.animation.Play(enemywalk.name, PlayMode.StopAll);
             }
-            else if (!(PlayerDistance > 2.210434f))
+            else if (PlayerDistance <= 2.210434f)
             {
                 My_NMA.Stop();
                 if (playerswordcollision1.MAX_HEALTH >= 0 && !animation.IsPlaying("Dead") && !playerswordcollision1.enemydeath)
@@ -115,23 +115,23 @@ public class navmesh : MonoBehaviour
                     // Runs once: attack1 until 7, attack2 until 5, sword stance until 2, attack3
                     // until 0, then attack4 for good once negative.
                     myTimer -= Time.deltaTime;
-                    if (!(myTimer >= 10f) && !(myTimer <= 7f))
+                    if (myTimer < 10f && myTimer > 7f)
                     {
                         robber.animation.CrossFade(enemyattack1.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 7f) && !(myTimer <= 5f))
+                    else if (myTimer < 7f && myTimer > 5f)
                     {
                         robber.animation.CrossFade(enemyattack2.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 5f) && !(myTimer <= 2f))
+                    else if (myTimer < 5f && myTimer > 2f)
                     {
                         robber.animation.CrossFade(sowrdstance.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 2f) && !(myTimer <= 0f))
+                    else if (myTimer < 2f && myTimer > 0f)
                     {
                         robber.animation.CrossFade(enemyattack3.name, 1.5f, PlayMode.StopAll);
                     }
-                    else if (!(myTimer >= 0f))
+                    else if (myTimer < 0f)
                     {
                         robber.animation.CrossFade(enemyattack4.name, 1.5f, PlayMode.StopAll);
                     }
