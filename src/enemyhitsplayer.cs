@@ -57,7 +57,7 @@ float SH = Screen.height;
 	clockFGMaxWidth = clockFG.width;
 	
 	 // Reset here because the static value otherwise carries over from the previous play.
-	 MAX_HEALTH = 500;
+	 MAX_HEALTH = INITIAL_HEALTH;
 	currentHealth = 102;
 	
    
@@ -165,7 +165,7 @@ float SH = Screen.height;
         else 
         {
             currentHealth = MAX_HEALTH;
-            GUIHealth = (currentHealth / 500.0f) * btnHealthWidth /1.23f;
+            GUIHealth = (currentHealth / INITIAL_HEALTH) * btnHealthWidth /1.23f;
         }
             if(MAX_HEALTH > 0){
 			   // The height argument is negative (-0.6 of btnHealthHeight), so the bar is drawn

@@ -70,7 +70,7 @@ public class finalenemycollision : MonoBehaviour
         completediaglgue.SetActive(false);
         clockFGMaxWidth = clockFG.width;
         // Statics outlive a scene reload, so health, the death flag and the death latch are reset here.
-        MAX_HEALTH = 500;
+        MAX_HEALTH = INITIAL_HEALTH;
         currentHealth = 102f;
         btnHealthWidth = (int)(SH * 0.332f);
         btnHealthHeight = (int)(SH * 0.043f);

@@ -51,7 +51,7 @@ public class playerswordcollision1 : MonoBehaviour
 		clockFGMaxWidth = clockFG.width;
 		// Start resets the shared static health. At 250 damage per hit, 500 means the second hit
 		// kills.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

@@ -38,7 +38,7 @@ public class playerswordcollision10 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Two hits of 250 take 500 to 0.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

@@ -36,7 +36,7 @@ public class playerswordcollision11 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// 500 health at 250 per hit means two hits kill.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

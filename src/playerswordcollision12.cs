@@ -36,7 +36,7 @@ public class playerswordcollision12 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Two 250-point hits bring 500 to 0.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

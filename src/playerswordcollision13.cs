@@ -37,7 +37,7 @@ public class playerswordcollision13 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Reset to 500 each Start. At 250 per hit, the enemy dies on the second hit.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

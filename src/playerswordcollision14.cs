@@ -36,7 +36,7 @@ public class playerswordcollision14 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Two hits of 250 empty the 500 health.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

@@ -36,7 +36,7 @@ public class playerswordcollision15 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Health resets to 500, so two 250-point hits kill.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

@@ -36,7 +36,7 @@ public class playerswordcollision16 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// 500 health means two 250-point hits reach 0.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

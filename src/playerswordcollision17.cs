@@ -36,7 +36,7 @@ public class playerswordcollision17 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Reset to 500, so the second 250-point hit kills.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

@@ -36,7 +36,7 @@ public class playerswordcollision18 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// At 250 per hit, 500 health lasts two hits.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);

@@ -47,7 +47,7 @@ public class playerswordcollision9 : MonoBehaviour
 		SH = Screen.height;
 		// Statics outlive scene loads, so each start resets them. At 250 damage per hit, 500
 		// reaches zero after two hits.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 
 		btnHealthWidth = (int) (SH * 0.332f);

@@ -46,7 +46,7 @@ public class playerswordcollisioncoveredarmor : MonoBehaviour
 		SW = Screen.width;
 		SH = Screen.height;
 		// Statics outlive scene loads, so each start resets them.
-		MAX_HEALTH = 500;
+		MAX_HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 
 		btnHealthWidth = (int) (SH * 0.332f);
