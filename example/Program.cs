@@ -81,7 +81,7 @@ public static class Program
                 new[] { "MenuButtons", "help", "backbutton", "quitdialogue", "soundonbtn", "soundoffbtn" }.Where(n => GameObject.Find(n) != null))));
             return;
         }
-        Console.WriteLine(string.Format("   health {0}, sound volume {1}, field of view {2:F1}, shown: {3}", enemyhitsplayer.MAX_HEALTH, AudioListener.volume, Camera.main.fieldOfView,
+        Console.WriteLine(string.Format("   health {0}, sound volume {1}, field of view {2:F1}, shown: {3}", enemyhitsplayer.HEALTH, AudioListener.volume, Camera.main.fieldOfView,
             string.Join(" ", new[] { "pausedgame", "gameover", "completediaglgue", "bow" }.Where(n => GameObject.Find(n) != null))));
         for (int n = 1; n <= 20; n++)
         {

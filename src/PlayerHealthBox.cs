@@ -12,7 +12,7 @@ public class PlayerHealthBox : MonoBehaviour {
         if (collision.gameObject.tag == "Player"){
 			gameObject.SetActive(false);
 			// Because the box deactivates, it works only once.
-			enemyhitsplayer.MAX_HEALTH = 499;
+			enemyhitsplayer.HEALTH = 499;
 		}
 	}
 }

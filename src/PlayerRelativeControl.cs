@@ -260,7 +260,7 @@ public class PlayerRelativeControl : MonoBehaviour{
 
 		// While health is zero or below, all movement, camera and weapon handling is skipped and
 		// only the idle clip plays.
-		if(enemyhitsplayer.MAX_HEALTH > 0)
+		if(enemyhitsplayer.HEALTH > 0)
 		{
 
 		if(FireButton.noWeaponSelected)

@@ -82,7 +82,7 @@ public class  adventurernavmesh1 : MonoBehaviour {
 								adventurerobber.animation.Play (adventurewalk.name, PlayMode.StopAll);
 								} else if (PlayerDistance <= 2.010434f) {
 										My_NMA.Stop ();
-										if (playerswordcollision5.MAX_HEALTH >= 0 && !animation.IsPlaying ("die 2") && playerswordcollision5.enemy5death == false) {
+										if (playerswordcollision5.HEALTH >= 0 && !animation.IsPlaying ("die 2") && playerswordcollision5.enemy5death == false) {
 												   {
 														// The timer runs down from 10 only while the robber
 														// is in attack range.

@@ -88,7 +88,7 @@ public class  adventurernavmesh2 : MonoBehaviour {
 								adventurerobber.animation.Play (adventurewalk.name, PlayMode.StopAll);
 								} else if (PlayerDistance <= 2.510434f) {
 										My_NMA.Stop ();
-										if (playerswordcollision7.MAX_HEALTH >= 0 && !animation.IsPlaying ("die 2") && playerswordcollision7.enemy7death == false) {
+										if (playerswordcollision7.HEALTH >= 0 && !animation.IsPlaying ("die 2") && playerswordcollision7.enemy7death == false) {
 											   {
 													// The timer runs down from 10 only while the robber
 													// is in attack range.

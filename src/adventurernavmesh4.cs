@@ -46,7 +46,7 @@ public class adventurernavmesh4 : MonoBehaviour {
 				adventurerobber.animation.Play (adventurewalk.name, PlayMode.StopAll);
 			} else {
 				My_NMA.Stop ();
-				if (playerswordcollision15.MAX_HEALTH >= 0 && !animation.IsPlaying ("die 2")) {
+				if (playerswordcollision15.HEALTH >= 0 && !animation.IsPlaying ("die 2")) {
 					// Timeline: 10 to 5 attack 1, 5 to 4 idle, 4 to 1 attack 2, below 0 attack 1.
 					myTimer -= Time.deltaTime;
 					if (myTimer < 10 && myTimer > 5) {

@@ -32,7 +32,7 @@ public GUISkin guiSkin ;
 
 		// Touches count only while health is above zero and the player is neither dying nor
 		// walking.
-		if (enemyhitsplayer.MAX_HEALTH > 0 && !player.animation.IsPlaying("die2") && !player.animation.IsPlaying("walkSword")){
+		if (enemyhitsplayer.HEALTH > 0 && !player.animation.IsPlaying("die2") && !player.animation.IsPlaying("walkSword")){
 		// A touch inside rectattck1 only raises a flag; OnGUI consumes it and picks the attack.
 		for ( int i=0; i<Input.touchCount; i++)
 		if (rectattck1.Contains(Input.GetTouch(i).position)&& Input.GetTouch(i).phase == TouchPhase.Began)
@@ -79,7 +79,7 @@ public void stance(){
 /// </summary>
 void OnGUI (){
 
-		if (enemyhitsplayer.MAX_HEALTH > 0 && !player.animation.IsPlaying("die2") && !player.animation.IsPlaying("walkSword")){
+		if (enemyhitsplayer.HEALTH > 0 && !player.animation.IsPlaying("die2") && !player.animation.IsPlaying("walkSword")){
 		if(!rectone){
 		rectone = true;
 					if (touchcount1 < 2){

@@ -8,7 +8,7 @@ public class enemyhitsplayer : MonoBehaviour
 	public AnimationClip deathanim;
 	public AnimationClip archerstanceanim;
      int INITIAL_HEALTH=500;
-	 public static int MAX_HEALTH =500;
+	 public static int HEALTH =500;
      public  Texture clockBG;
      public  Texture clockFG;
 	public Texture playerface;
@@ -57,7 +57,7 @@ float SH = Screen.height;
 	clockFGMaxWidth = clockFG.width;
 	
 	 // Reset here because the static value otherwise carries over from the previous play.
-	 MAX_HEALTH = INITIAL_HEALTH;
+	 HEALTH = INITIAL_HEALTH;
 	currentHealth = 102;
 	
    
@@ -83,7 +83,7 @@ float SH = Screen.height;
     {
        	// playerdeathstop latches the death sequence so it runs once; Start resets it to true for
        	// each scene load.
-       	if(MAX_HEALTH <= 0 && playerdeathstop){
+       	if(HEALTH <= 0 && playerdeathstop){
 		print("death");
         fighter.animation.Play(deathanim.name, PlayMode.StopAll);
 		sword.collider.enabled = false;
@@ -118,9 +118,9 @@ float SH = Screen.height;
 			audio.PlayOneShot(hitsound);
             Invoke("stance", 0.7f);
         }
-        // MAX_HEALTH is the live health pool and is static, so every instance shares it; each
-        // sword contact takes 10, including after death.
-        MAX_HEALTH -= 10;
+        // HEALTH is static, so every instance shares it; each sword contact takes 10, including
+        // after death.
+        HEALTH -= 10;
         }
 	
 	
@@ -156,18 +156,18 @@ float SH = Screen.height;
 	public void  OnGUI()
     {
 	float  GUIHealth;
-        // Until the first hit the bar is drawn from currentHealth; afterwards from MAX_HEALTH out
+        // Until the first hit the bar is drawn from currentHealth; afterwards from HEALTH out
         // of 500, e.g. 250 health on a 0.332*SH-wide bar gives half that width divided by 1.23.
-        if (MAX_HEALTH == INITIAL_HEALTH)
+        if (HEALTH == INITIAL_HEALTH)
         {
             GUIHealth = (currentHealth / 100) * btnHealthWidth /1.23f;
         }
         else 
         {
-            currentHealth = MAX_HEALTH;
+            currentHealth = HEALTH;
             GUIHealth = (currentHealth / INITIAL_HEALTH) * btnHealthWidth /1.23f;
         }
-            if(MAX_HEALTH > 0){
+            if(HEALTH > 0){
 			   // The height argument is negative (-0.6 of btnHealthHeight), so the bar is drawn
 			   // upward from its y position.
 			   GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height *0.0752f, GUIHealth  , btnHealthHeight -btnHealthHeight *1.6f), clockFG);

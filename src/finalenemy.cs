@@ -102,7 +102,7 @@ public class finalenemy : MonoBehaviour
             else if (PlayerDistance <= 2.680434f)
             {
                 My_NMA.Stop();
-                if (finalenemycollision.MAX_HEALTH >= 0 && !animation.IsPlaying("AncientWarrior@death") && !finalenemycollision.warriordeath)
+                if (finalenemycollision.HEALTH >= 0 && !animation.IsPlaying("AncientWarrior@death") && !finalenemycollision.warriordeath)
                 {
                     // The timer is never reset, so the cycle runs once: attack2 until 12, idle
                     // until 9, attack1 until 7, attack2 until 4, attack3 until 1, then attack4 for

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 /// <summary>
-/// Boss health and death: each "enemy20" hit takes 150 from the shared static MAX_HEALTH, so four
+/// Boss health and death: each "enemy20" hit takes 150 from the shared static HEALTH, so four
 /// hits (500, 350, 200, 50, -100) bring it to zero or below.
 /// </summary>
 [Serializable]
@@ -59,7 +59,7 @@ public class finalenemycollision : MonoBehaviour
     public AudioClip diesound;
 
     [NonSerialized]
-    public static int MAX_HEALTH = 500;
+    public static int HEALTH = 500;
 
     [NonSerialized]
     public static bool stopdeath = true;
@@ -70,7 +70,7 @@ public class finalenemycollision : MonoBehaviour
         completediaglgue.SetActive(false);
         clockFGMaxWidth = clockFG.width;
         // Statics outlive a scene reload, so health, the death flag and the death latch are reset here.
-        MAX_HEALTH = INITIAL_HEALTH;
+        HEALTH = INITIAL_HEALTH;
         currentHealth = 102f;
         btnHealthWidth = (int)(SH * 0.332f);
         btnHealthHeight = (int)(SH * 0.043f);
@@ -86,7 +86,7 @@ public class finalenemycollision : MonoBehaviour
     {
         // stopdeath is a one-shot latch; stop() clears it so the death animation and timers begin
         // only once.
-        if (MAX_HEALTH <= 0 && stopdeath)
+        if (HEALTH <= 0 && stopdeath)
         {
             adventurerrobber.animation.Play(deathanim.name, PlayMode.StopAll);
             warriordeath = true;
@@ -106,7 +106,7 @@ public class finalenemycollision : MonoBehaviour
             }
 
             // Damage is applied even after death; only the hit effects are skipped.
-            MAX_HEALTH -= 150;
+            HEALTH -= 150;
         }
     }
 

@@ -110,7 +110,7 @@ public class navmesh : MonoBehaviour
             else if (PlayerDistance <= 2.210434f)
             {
                 My_NMA.Stop();
-                if (playerswordcollision1.MAX_HEALTH >= 0 && !animation.IsPlaying("Dead") && !playerswordcollision1.enemydeath)
+                if (playerswordcollision1.HEALTH >= 0 && !animation.IsPlaying("Dead") && !playerswordcollision1.enemydeath)
                 {
                     // Runs once: attack1 until 7, attack2 until 5, sword stance until 2, attack3
                     // until 0, then attack4 for good once negative.

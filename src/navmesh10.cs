@@ -104,7 +104,7 @@ public class navmesh10 : MonoBehaviour {
 				My_NMA.Stop();
 				// Checking health and the "Dead" clip here stops an attack crossfade from
 				// replacing the death animation.
-				if(playerswordcollision19.MAX_HEALTH>=0 && !animation.IsPlaying("Dead") && playerswordcollision19.enemy19death==false){
+				if(playerswordcollision19.HEALTH>=0 && !animation.IsPlaying("Dead") && playerswordcollision19.enemy19death==false){
 					myTimer -= Time.deltaTime;
 					
 					// The order is attack1 from 10 to 7 s, attack2 from 7 to 5, sword stance from

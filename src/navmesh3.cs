@@ -106,7 +106,7 @@ public class navmesh3 : MonoBehaviour {
 				My_NMA.Stop();
 				// No attack is crossfaded while health is below zero or "Dead" is playing, so the
 				// death clip is left to finish.
-				if(playerswordcollision4.MAX_HEALTH>=0 && !animation.IsPlaying("Dead") && playerswordcollision4.enemy4death==false){
+				if(playerswordcollision4.HEALTH>=0 && !animation.IsPlaying("Dead") && playerswordcollision4.enemy4death==false){
 					myTimer -= Time.deltaTime;
 					
 					// The order is attack1 from 10 to 7 s, attack2 from 7 to 5, sword stance from

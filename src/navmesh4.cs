@@ -105,7 +105,7 @@ public class navmesh4 : MonoBehaviour {
 				My_NMA.Stop();
 				// This guard keeps attack crossfades from overriding the "Dead" clip or running
 				// after health drops below zero.
-				if(playerswordcollision16.MAX_HEALTH>=0 && !animation.IsPlaying("Dead") && playerswordcollision16.enemy16death==false){
+				if(playerswordcollision16.HEALTH>=0 && !animation.IsPlaying("Dead") && playerswordcollision16.enemy16death==false){
 					myTimer -= Time.deltaTime;
 					
 					// The order is attack1 from 10 to 7 s, attack2 from 7 to 5, sword stance from

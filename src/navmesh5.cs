@@ -138,7 +138,7 @@ public class navmesh5: MonoBehaviour
 				
 					// The countdown only advances while this guard holds. Leaving range pauses it
 					// rather than resetting it.
-					if(playerswordcollision17.MAX_HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision17.enemy17death == false) //enemy can only attack if not dead
+					if(playerswordcollision17.HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision17.enemy17death == false) //enemy can only attack if not dead
 					{
 						
 						myTimer -= Time.deltaTime; //counts down, the attack played depends on the time left

@@ -120,7 +120,7 @@ public class navmesh6: MonoBehaviour
 				
 					My_NMA.Stop();
 				
-					if(playerswordcollision6.MAX_HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision6.enemy6death == false) //enemy can only attack if not dead
+					if(playerswordcollision6.HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision6.enemy6death == false) //enemy can only attack if not dead
 					{
 						
 						myTimer -= Time.deltaTime; //counts down, the attack played depends on the time left

@@ -122,7 +122,7 @@ public class navmesh7: MonoBehaviour
 				
 					// The countdown only advances while this holds, so leaving range pauses it
 					// without resetting.
-					if(playerswordcollision12.MAX_HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision12.enemy12death == false) //enemy can only attack if not dead
+					if(playerswordcollision12.HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision12.enemy12death == false) //enemy can only attack if not dead
 					{
 						
 						myTimer -= Time.deltaTime; //counts down, the attack played depends on the time left

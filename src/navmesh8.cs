@@ -136,7 +136,7 @@ public class navmesh8: MonoBehaviour
 				
 					// The countdown only advances while this guard holds. Leaving range pauses it
 					// rather than resetting it.
-					if(playerswordcollision9.MAX_HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision9.enemy9death == false) //enemy can only attack if not dead
+					if(playerswordcollision9.HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision9.enemy9death == false) //enemy can only attack if not dead
 					{
 						
 						myTimer -= Time.deltaTime; //counts down, the attack played depends on the time left

@@ -138,7 +138,7 @@ public class navmesh9: MonoBehaviour
 				
 					// The countdown only advances while this guard holds. Leaving range pauses it
 					// rather than resetting it.
-					if(playerswordcollision10.MAX_HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision10.enemy10death == false) //enemy can only attack if not dead
+					if(playerswordcollision10.HEALTH >= 0 && GetComponent<Animation>().IsPlaying("Dead") == false && playerswordcollision10.enemy10death == false) //enemy can only attack if not dead
 					{
 						
 						myTimer -= Time.deltaTime; //counts down, the attack played depends on the time left

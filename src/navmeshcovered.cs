@@ -71,7 +71,7 @@ public class navmeshcovered : MonoBehaviour
             else
             {
                 My_NMA.Stop();
-                if (playerswordcollisioncoveredarmor.MAX_HEALTH >= 0 && !animation.IsPlaying("Dead"))
+                if (playerswordcollisioncoveredarmor.HEALTH >= 0 && !animation.IsPlaying("Dead"))
                 {
                     // Attack1 until 7, attack2 until 5, sword stance until 2, attack3 until 0,
                     // then attack4 once negative.

@@ -29,7 +29,7 @@ public class playerswordcollision1 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
 	
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool deathstop = true;
     [NonSerialized] public static bool hit;
     [NonSerialized] public static bool death;
@@ -51,7 +51,7 @@ public class playerswordcollision1 : MonoBehaviour
 		clockFGMaxWidth = clockFG.width;
 		// Start resets the shared static health. At 250 damage per hit, 500 means the second hit
 		// kills.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -71,7 +71,7 @@ public class playerswordcollision1 : MonoBehaviour
 	public void Update()
 	{
 		// The deathstop check limits the death sequence to a single run. stop() clears it.
-		if ( MAX_HEALTH <= 0 && deathstop==true )
+		if ( HEALTH <= 0 && deathstop==true )
 		{
           robber.animation.Play (deathanim.name,PlayMode.StopAll);
           enemydeath=true;
@@ -93,7 +93,7 @@ public class playerswordcollision1 : MonoBehaviour
 	                audio.PlayOneShot (hitsound);
 	            }
 	                // 500 - 250 - 250 = 0, which triggers death on the next Update.
-	                MAX_HEALTH -= 250;     
+	                HEALTH -= 250;     
 	        }
 	}
 

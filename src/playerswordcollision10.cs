@@ -24,7 +24,7 @@ public class playerswordcollision10 : MonoBehaviour
 
 	public AnimationClip hitanim;
 	public AnimationClip deathanim;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
     [NonSerialized] public static bool enemy10death;
     public AudioClip hitsound;
@@ -38,7 +38,7 @@ public class playerswordcollision10 : MonoBehaviour
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Two hits of 250 take 500 to 0.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -58,7 +58,7 @@ public class playerswordcollision10 : MonoBehaviour
 	{
 		// stopdeath is cleared in stop(), which keeps this block from re-running the death
 		// sequence.
-		if ( MAX_HEALTH <= 0&& stopdeath==true)
+		if ( HEALTH <= 0&& stopdeath==true)
 		{
            kickrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            enemy10death=true;
@@ -80,7 +80,7 @@ public class playerswordcollision10 : MonoBehaviour
 	        }
 	        
 	            // 500 - 250 - 250 = 0, and the following Update starts death.
-	            MAX_HEALTH -= 250;     
+	            HEALTH -= 250;     
 	    }
 	}
 	

@@ -29,14 +29,14 @@ public class playerswordcollision11 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy11death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 	
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// 500 health at 250 per hit means two hits kill.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -55,7 +55,7 @@ public class playerswordcollision11 : MonoBehaviour
 	public void Update()
 	{
 		// The stopdeath guard runs the death sequence once. stop() sets it false.
-		if ( MAX_HEALTH <= 0 && stopdeath==true)
+		if ( HEALTH <= 0 && stopdeath==true)
 		{
            adventurerrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            enemy11death=true;
@@ -76,7 +76,7 @@ public class playerswordcollision11 : MonoBehaviour
 	                audio.PlayOneShot (hitsound);
 	            }
     	            // Two hits reach 0 from 500, and Update then handles death.
-    	            MAX_HEALTH -= 250;     
+    	            HEALTH -= 250;     
 	        }
 				
 	}

@@ -29,14 +29,14 @@ public class playerswordcollision12 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy12death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 	
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Two 250-point hits bring 500 to 0.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -55,7 +55,7 @@ public class playerswordcollision12 : MonoBehaviour
 	public void Update()
 	{
 		// Guarded by stopdeath, which stop() clears, so death runs once.
-		if ( MAX_HEALTH <= 0&& stopdeath==true)
+		if ( HEALTH <= 0&& stopdeath==true)
 		{
            kickrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            // This enemy plays the hit sound on death, and diesound again in stop().
@@ -80,7 +80,7 @@ public class playerswordcollision12 : MonoBehaviour
 	            }
 	        
 	            // 500 - 250 - 250 = 0, which triggers death on the next Update.
-	            MAX_HEALTH -= 250;     
+	            HEALTH -= 250;     
 	        }
 	}
 	

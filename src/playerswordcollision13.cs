@@ -30,14 +30,14 @@ public class playerswordcollision13 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy13death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 	
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Reset to 500 each Start. At 250 per hit, the enemy dies on the second hit.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -56,7 +56,7 @@ public class playerswordcollision13 : MonoBehaviour
 	public void Update()
 	{
 		// stopdeath ensures one death sequence. It is cleared in stop().
-		if ( MAX_HEALTH <= 0&& stopdeath==true)
+		if ( HEALTH <= 0&& stopdeath==true)
 		{
            kickrobber.animation.Play (deathanim.name,PlayMode.StopAll);
           enemy13death=true;
@@ -78,7 +78,7 @@ public class playerswordcollision13 : MonoBehaviour
 	            }
 	        
 	            // Two hits take 500 to 0, and the next Update starts death.
-	            MAX_HEALTH -= 250;     
+	            HEALTH -= 250;     
 	            
 	        }
 	}

@@ -29,14 +29,14 @@ public class playerswordcollision14 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy4death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 	
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Two hits of 250 empty the 500 health.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -55,7 +55,7 @@ public class playerswordcollision14 : MonoBehaviour
 	public void Update()
 	{
 		// stopdeath limits this block to one pass. stop() clears it.
-		if ( MAX_HEALTH <= 0&& stopdeath==true)
+		if ( HEALTH <= 0&& stopdeath==true)
 		{
            kickrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            enemy4death=true;
@@ -76,7 +76,7 @@ public class playerswordcollision14 : MonoBehaviour
 	                audio.PlayOneShot (hitsound);
 	            }
 				 // 500 - 250 - 250 = 0 leads to death on the next Update.
-				 MAX_HEALTH -= 250;     
+				 HEALTH -= 250;     
 	    }
 	}
 	

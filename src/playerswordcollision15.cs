@@ -29,14 +29,14 @@ public class playerswordcollision15 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy15death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 	
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Health resets to 500, so two 250-point hits kill.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -55,7 +55,7 @@ public class playerswordcollision15 : MonoBehaviour
 	public void Update()
 	{
 		// Runs once per death because stop() clears stopdeath.
-		if ( MAX_HEALTH <= 0&& stopdeath==true)
+		if ( HEALTH <= 0&& stopdeath==true)
 		{
            adventurerrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            enemy15death=true;
@@ -75,7 +75,7 @@ public class playerswordcollision15 : MonoBehaviour
 	                audio.PlayOneShot (hitsound);
 	            }
     	            // Two hits bring 500 to 0, and Update then plays death.
-    	            MAX_HEALTH -= 250;     
+    	            HEALTH -= 250;     
 	            }
 	}
 	

@@ -29,14 +29,14 @@ public class playerswordcollision16 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy16death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 	
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// 500 health means two 250-point hits reach 0.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -55,7 +55,7 @@ public class playerswordcollision16 : MonoBehaviour
 	public void Update()
 	{
 		// stopdeath, cleared in stop(), keeps the death sequence to one run.
-		if ( MAX_HEALTH <= 0&& stopdeath==true)
+		if ( HEALTH <= 0&& stopdeath==true)
 		{
            kickrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            enemy16death=true;
@@ -76,7 +76,7 @@ public class playerswordcollision16 : MonoBehaviour
 	            audio.PlayOneShot (hitsound);
 	             }
 				// 500 - 250 - 250 = 0, which triggers death on the next Update.
-				MAX_HEALTH -= 250;     
+				HEALTH -= 250;     
 	            
 	        }
 	}

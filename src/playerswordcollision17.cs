@@ -29,14 +29,14 @@ public class playerswordcollision17 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy17death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 		
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// Reset to 500, so the second 250-point hit kills.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -55,7 +55,7 @@ public class playerswordcollision17 : MonoBehaviour
 	public void Update()
 	{
 		// The stopdeath guard runs death once. stop() sets it false.
-		if ( MAX_HEALTH <= 0&& stopdeath==true)
+		if ( HEALTH <= 0&& stopdeath==true)
 		{
            kickrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            enemy17death=true;
@@ -77,7 +77,7 @@ public class playerswordcollision17 : MonoBehaviour
 	            }
 	            
 	            // Two hits take 500 to 0, and the next Update begins death.
-	            MAX_HEALTH -= 250;     
+	            HEALTH -= 250;     
 	            }
 	}
 	public void stop ()

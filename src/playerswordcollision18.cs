@@ -29,14 +29,14 @@ public class playerswordcollision18 : MonoBehaviour
 	private float SW = Screen.width;
 	private float SH = Screen.height;
     [NonSerialized] public static bool enemy18death;
-    [NonSerialized] public static int MAX_HEALTH = 500;
+    [NonSerialized] public static int HEALTH = 500;
     [NonSerialized] public static bool stopdeath = true;
 	
 	public void Start( )
 	{
 		clockFGMaxWidth = clockFG.width;
 		// At 250 per hit, 500 health lasts two hits.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 		
 		btnHealthWidth    = (int)(SH * 0.332f);
@@ -55,7 +55,7 @@ public class playerswordcollision18 : MonoBehaviour
 	public void Update()
 	{
 		// stopdeath keeps this to a single death sequence. It is cleared in stop().
-		if ( MAX_HEALTH <= 0 && stopdeath==true)
+		if ( HEALTH <= 0 && stopdeath==true)
 		{
            adventurerrobber.animation.Play (deathanim.name,PlayMode.StopAll);
            enemy18death=true;
@@ -77,7 +77,7 @@ public class playerswordcollision18 : MonoBehaviour
                     audio.PlayOneShot (hitsound);
     	        }
     	            // 500 - 250 - 250 = 0, and Update then starts death.
-    	            MAX_HEALTH -= 250;     
+    	            HEALTH -= 250;     
 	            
 	        }
 	}

@@ -14,7 +14,7 @@ public class playerswordcollision4 : MonoBehaviour
 	private float clockFGMaxWidth;
 
 	[System.NonSerialized]
-	public static int  MAX_HEALTH = 500;	
+	public static int  HEALTH = 500;	
 	[System.NonSerialized]
 	public static bool stopdeath = true;
 
@@ -47,7 +47,7 @@ public class playerswordcollision4 : MonoBehaviour
 		SH = Screen.height;
 		// Statics outlive scene loads, so each start resets them. At 250 damage per hit, 500
 		// reaches zero after two hits.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 
 		btnHealthWidth = (int) (SH * 0.332f);
@@ -71,7 +71,7 @@ public class playerswordcollision4 : MonoBehaviour
 	void Update()
 	{
 		// The stopdeath flag lets this death block run only until stop clears it.
-		if(MAX_HEALTH <= 0 && stopdeath == true)
+		if(HEALTH <= 0 && stopdeath == true)
 		{
 			kickrobber.animation.Play(deathanim.name, PlayMode.StopAll);
 
@@ -101,7 +101,7 @@ public class playerswordcollision4 : MonoBehaviour
 			}
 			
 			// Damage applies even after death; only the hit effects are skipped.
-			MAX_HEALTH -=250;
+			HEALTH -=250;
 		
 		}
 		

@@ -14,7 +14,7 @@ public class playerswordcollisioncoveredarmor : MonoBehaviour
 	private float clockFGMaxWidth;
 
 	[System.NonSerialized]
-	public static int  MAX_HEALTH = 500;	
+	public static int  HEALTH = 500;	
 	[System.NonSerialized]
 	public static bool stopdeath = true;
 
@@ -46,7 +46,7 @@ public class playerswordcollisioncoveredarmor : MonoBehaviour
 		SW = Screen.width;
 		SH = Screen.height;
 		// Statics outlive scene loads, so each start resets them.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		currentHealth = 102;
 
 		btnHealthWidth = (int) (SH * 0.332f);
@@ -70,7 +70,7 @@ public class playerswordcollisioncoveredarmor : MonoBehaviour
 	void Update()
 	{
 		// The stopdeath flag lets this death block run only until stop clears it.
-		if(MAX_HEALTH <= 0 && stopdeath == true)
+		if(HEALTH <= 0 && stopdeath == true)
 		{
 			robber.animation.Play(deathanim.name, PlayMode.StopAll);
 
@@ -100,7 +100,7 @@ public class playerswordcollisioncoveredarmor : MonoBehaviour
 			
 			// Lower damage means three hits are needed: 500, 300, 100, then -100. Damage still
 			// applies after death.
-			MAX_HEALTH -=200;
+			HEALTH -=200;
 		
 		}
 		

@@ -56,20 +56,20 @@ public class EnemyTests
         Host.Frame();
         Assert.NotNull(Play.Find("blood(Clone)"));
         Assert.Equal(1, Play.Count("shortSword sound hitsound"));
-        Assert.Equal(250, playerswordcollision1.MAX_HEALTH);
+        Assert.Equal(250, playerswordcollision1.HEALTH);
         Play.Strike("enemy1");
         Assert.True(Play.Playing("enemy1", "Dead"));
         Assert.Equal(1, Play.Count("shortSword sound diesound"));
         Assert.True(Play.Find("enemy1").GetComponent<NavMeshAgent>().isStopped);
         Play.Strike("enemy1");
-        Assert.Equal(-250, playerswordcollision1.MAX_HEALTH);
+        Assert.Equal(-250, playerswordcollision1.HEALTH);
         Assert.Equal(2, Play.Count("shortSword sound hitsound"));
         Assert.InRange(Play.Until(() => Play.Find("enemy1") == null, 4), 2.9f, 3.1f);
 
         Play.ClearGroupsBefore(2);
         Play.Strike("enemy8");
         Play.Strike("enemy8");
-        Assert.Equal(100, playerswordcollisioncoveredarmor.MAX_HEALTH);
+        Assert.Equal(100, playerswordcollisioncoveredarmor.HEALTH);
         Assert.False(playerswordcollisioncoveredarmor.enemy8death);
         Play.Strike("enemy8");
         Assert.True(Play.Playing("enemy8", "Dead"));

@@ -238,7 +238,7 @@ public class HeroTests
         Assert.Equal(0, Play.Script<Joystick>("moveJoystick").position.y);
 
         Play.Level();
-        enemyhitsplayer.MAX_HEALTH = 0;
+        enemyhitsplayer.HEALTH = 0;
         Play.Hold("moveJoystick", 0, 0.9f);
         Host.Run(1);
         Assert.Equal(0, Play.Hero.position.z);

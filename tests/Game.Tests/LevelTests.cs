@@ -19,11 +19,11 @@ public class LevelTests
             Assert.True(Play.Playing("ArcherPlayer", "hitanim"), "round " + round);
             Assert.NotNull(Play.Find("heroblood(Clone)"));
             Assert.Equal(1, Play.Count("Player sound hitsound"));
-            Assert.Equal(490, enemyhitsplayer.MAX_HEALTH);
+            Assert.Equal(490, enemyhitsplayer.HEALTH);
             Host.Frame();
             Assert.True(HealthBar() < bar);
 
-            enemyhitsplayer.MAX_HEALTH = 10;
+            enemyhitsplayer.HEALTH = 10;
             Host.Contact(blade, player);
             Host.Frame();
             Assert.True(Play.Playing("ArcherPlayer", "die2"));
@@ -47,14 +47,14 @@ public class LevelTests
     public void HealthBoxRefillsTheHeroOnce()
     {
         Play.Level();
-        enemyhitsplayer.MAX_HEALTH = 100;
+        enemyhitsplayer.HEALTH = 100;
         GameObject box = Play.Find("HealthBox");
         Host.Contact(box, Play.Find("enemy1"));
         Assert.True(box.activeSelf);
-        Assert.Equal(100, enemyhitsplayer.MAX_HEALTH);
+        Assert.Equal(100, enemyhitsplayer.HEALTH);
         Host.Contact(box, Play.Find("Player"));
         Assert.False(box.activeSelf);
-        Assert.Equal(499, enemyhitsplayer.MAX_HEALTH);
+        Assert.Equal(499, enemyhitsplayer.HEALTH);
     }
 
     [Fact]
