@@ -472,24 +472,22 @@ public class PlayerRelativeControl : MonoBehaviour{
 
 			else if(absJoyPos.x>absJoyPos.y)
 			{
-				// Positive x calls RunLeft, which plays the Right clips; negative x calls
-				// RunRight, which plays the Left clips.
 				if(moveJoystick.position.x>0 || (Input.GetAxis("Horizontal")>0))
 				{
 					if(!FireButton.enableHorse)
 					{
-						RunLeft();
+						RunRight();
 					}
 					else
 					{
-						RunLeftWithHorse();
+						RunRightWithHorse();
 					}
 				}
 				else
 				{
 					if(!FireButton.enableHorse)
 					{
-						RunRight();
+						RunLeft();
 
 					print(transform.position);
 				
@@ -497,7 +495,7 @@ public class PlayerRelativeControl : MonoBehaviour{
 						
 					else
 					{
-						RunRightWithHorse();
+						RunLeftWithHorse();
 					}
 				}
 				// Sidestep speed, unlike forward and back, scales with how far the stick is
@@ -714,7 +712,7 @@ if(button1attck1)
 		
 	}
 
-	public virtual	void RunLeft (){
+	public virtual	void RunRight (){
 		if(FireButton.swordSelected)
 		{
 			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithSwordRightAnim.name, 0.5f, PlayMode.StopAll);
@@ -732,12 +730,12 @@ if(button1attck1)
 	/// <summary>
 	/// The horse and rider play the right-turn clips for positive x.
 	/// </summary>
-	public virtual 	void RunLeftWithHorse (){
+	public virtual 	void RunRightWithHorse (){
 		GameObject.Find("horseSaddle").animation.CrossFade(HorseRightTurnAnim.name, 0.5f, PlayMode.StopAll);
 		GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerRightTurnAnim.name, 0.5f, PlayMode.StopAll);
 	}
 	
-	public virtual 	void RunRight (){
+	public virtual 	void RunLeft (){
 		if(FireButton.swordSelected)
 		{
 			GameObject.Find("ArcherPlayer").animation.CrossFade(runPlayerWithSwordLeftAnim.name, 0.5f, PlayMode.StopAll);
@@ -752,7 +750,7 @@ if(button1attck1)
 		}
 	}
 	
-	public virtual 	void RunRightWithHorse (){
+	public virtual 	void RunLeftWithHorse (){
 		GameObject.Find("horseSaddle").animation.CrossFade(HorseLeftTurnAnim.name, 0.5f, PlayMode.StopAll);
 		GameObject.Find("ArcherPlayer").animation.CrossFade(PlayerLeftTurnAnim.name, 0.5f, PlayMode.StopAll);
 	}
