@@ -89,13 +89,10 @@ public class navmesh5: MonoBehaviour
 
 	public void Update()
 	{
-		float yvalue;
-		
-		yvalue = 0.09460711f;
 		// Forces the height to a fixed value every frame, whatever the agent computed.
-		Vector3 temp = transform.position;
-		temp.y = yvalue;
-		transform.position = temp;
+		Vector3 position = transform.position;
+		position.y = 0.09460711f;
+		transform.position = position;
 		
 		
 		if(playerswordcollision17.enemy17death == false)

@@ -74,13 +74,10 @@ public class navmesh6: MonoBehaviour
 
 	public void Update()
 	{
-		float yvalue;
-		
-		yvalue = 0.09460711f;
 		// Overrides the height every frame, keeping the enemy at a fixed ground level.
-		Vector3 temp = transform.position;
-		temp.y = yvalue;
-		transform.position = temp;
+		Vector3 position = transform.position;
+		position.y = 0.09460711f;
+		transform.position = position;
 		
 		
 		if(playerswordcollision6.enemy6death == false)

@@ -87,13 +87,10 @@ public class navmesh9: MonoBehaviour
 
 	public void Update()
 	{
-		float yvalue;
-		
-		yvalue = 0.09460711f;
 		// Overrides the height every frame, keeping the enemy at a fixed ground level.
-		Vector3 temp = transform.position;
-		temp.y = yvalue;
-		transform.position = temp;
+		Vector3 position = transform.position;
+		position.y = 0.09460711f;
+		transform.position = position;
 		
 		
 		if(playerswordcollision10.enemy10death == false)
